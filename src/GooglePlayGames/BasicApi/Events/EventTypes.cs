@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+
+namespace GooglePlayGames.BasicApi.Events
+{
+    /// <summary>
+    /// No member is 0, so default(EventVisibility) is unnamed.
+    /// </summary>
+    public enum EventVisibility
+    {
+        Hidden = 1,
+        Revealed = 2
+    }
+
+    public interface IEventsClient
+    {
+        void FetchAllEvents(DataSource source, Action<ResponseStatus, List<IEvent>> callback);
+        void FetchEvent(DataSource source, string eventId, Action<ResponseStatus, IEvent> callback);
+        /// <summary>
+        /// Steps are unsigned, so a negative increment cannot be passed.
+        /// </summary>
+        void IncrementEvent(string eventId, uint stepsToIncrement);
+    }
+}
