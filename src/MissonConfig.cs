@@ -31,6 +31,7 @@ public class MissonConfig : MonoBehaviour
     void Awake()
     {
         Instance = this;
+        StartMisson();
     }
 
     void OnEnable()

@@ -96,7 +96,7 @@ public class StageScript : MonoBehaviour
         {
             levelCounter = "0";
         }
-        objArr = Resources.LoadAll("Admin\\Expansion", typeof(TextAsset));
+        objArr = Resources.LoadAll("Admin\\GoRound", typeof(TextAsset));
         totalLevelCounter = objArr.Length.ToString();
         if (Convert.ToInt32(levelCounter) < objArr.Length - 1)
         {

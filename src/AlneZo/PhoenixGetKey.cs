@@ -1,0 +1,9 @@
+using System;
+
+namespace AlneZo
+{
+    [Serializable]
+    public class PhoenixGetKey
+    {
+    }
+}
