@@ -65,6 +65,7 @@ public class GameScene
         player.SetActive(false);
         player.AddComponent<PlayerManager>();
         player.AddComponent<PlayerController>();
+        panels.Add(player);
         GameManager game = AddScript<GameManager>();
         game.Player = player;
         game.effect = Child(player, "Effects");

@@ -112,7 +112,7 @@ namespace UnityEngine
                 foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     // Scripts keep only their serialized fields; the rest start from their initializers.
-                    if (engineType || (field.IsPublic && !field.IsNotSerialized && !field.IsInitOnly))
+                    if (engineType || (field.IsPublic && !field.IsDefined(typeof(NonSerializedAttribute)) && !field.IsInitOnly))
                     {
                         field.SetValue(copy, CopyValue(field.GetValue(source), map));
                     }
