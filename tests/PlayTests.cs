@@ -48,6 +48,7 @@ public class PlayTests : SceneTest
         Start();
         Run("HomeScript.PlayButton", "StageScript.StageSelect 0", "level 1", Tap, "wait 1");
         Assert.Contains("Score : 1 | Stage: Classic | LevelIndex: 1", Screen);
+        Assert.Equal("TextAnim", LevelManager.Instance.textAnim.GetComponent<Animator>().stateName);
 
         Run(Tap, "wait 1");
         Assert.Contains("Score : 6 | Stage: Classic | LevelIndex: 2", Screen);

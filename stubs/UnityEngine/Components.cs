@@ -22,7 +22,8 @@ namespace UnityEngine
 
     public class Collision2D
     {
-        public Collider2D collider { get; }
+        readonly Collider2D collider;
+
         public GameObject gameObject => collider.gameObject;
         public Transform transform => collider.transform;
 
@@ -122,12 +123,11 @@ namespace UnityEngine
         public static int height => 1920;
     }
 
-    /// <summary>Prints "sound: CLIP" for what it plays, unless muted or at volume 0.</summary>
+    /// <summary>Prints "sound: CLIP" for what it plays, unless at volume 0.</summary>
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
         public float volume = 1;
-        public bool mute;
         public bool loop;
         public bool isPlaying { get; private set; }
 
@@ -149,7 +149,7 @@ namespace UnityEngine
 
         void Report(AudioClip played, float level)
         {
-            if (played != null && !mute && level > 0)
+            if (played != null && level > 0)
             {
                 Console.WriteLine("sound: " + played.name);
             }

@@ -37,7 +37,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime => 0.02f;
-        public static float time => (float)Simulation.time;
     }
 
     public static class Debug

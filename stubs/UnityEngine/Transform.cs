@@ -50,13 +50,7 @@ namespace UnityEngine
 
         public Vector3 up
         {
-            get => rotation * Vector3.up;
             set => rotation = Quaternion.FromToRotation(Vector3.up, value);
-        }
-
-        public void SetParent(Transform parent)
-        {
-            SetParent(parent, true);
         }
 
         /// <summary>Keeps the world pose, or with worldPositionStays false the local one.</summary>
