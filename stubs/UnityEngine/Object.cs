@@ -11,7 +11,6 @@ namespace UnityEngine
     public class Object
     {
         string objectName;
-        internal bool isDestroyed;
 
         public virtual string name { get => objectName; set => objectName = value; }
 
@@ -165,13 +164,12 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal bool live;
+        internal bool live, isDestroyed;
 
         public Transform transform { get; }
         public string tag { get; set; } = "Untagged";
         public bool activeSelf { get; private set; } = true;
         public bool activeInHierarchy => live;
-        public GameObject gameObject => this;
 
         public GameObject() : this("New Game Object")
         {
@@ -252,24 +250,7 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        bool isEnabled = true;
-
-        public bool enabled
-        {
-            get => isEnabled;
-            set
-            {
-                if (isEnabled == value)
-                {
-                    return;
-                }
-                isEnabled = value;
-                if (gameObject.live && this is MonoBehaviour behaviour && behaviour.awoken)
-                {
-                    Simulation.Send(behaviour, value ? "OnEnable" : "OnDisable");
-                }
-            }
-        }
+        public bool enabled { get; set; } = true;
     }
 
     public class MonoBehaviour : Behaviour
