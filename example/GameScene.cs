@@ -160,16 +160,12 @@ public class GameScene
         SpawnGenerator spawner = AddScript<SpawnGenerator>();
         spawner.SpawnParent = new GameObject("Spawns");
         spawner.SpawnPrefabs = SpawnTarget();
+        GameObject rows = new GameObject("SpawnRows");
         spawner.spawnPOS = new[] { 3f, 4f }.Select(y => new SpawnPosInfo
         {
-            LeftTransform = new GameObject("Left").transform,
-            RightTransform = new GameObject("Right").transform,
+            LeftTransform = Child(rows, "Left", new Vector3(-3, y, 0)).transform,
+            RightTransform = Child(rows, "Right", new Vector3(3, y, 0)).transform,
         }).ToArray();
-        for (int i = 0; i < spawner.spawnPOS.Length; i++)
-        {
-            spawner.spawnPOS[i].LeftTransform.position = new Vector3(-3, 3 + i, 0);
-            spawner.spawnPOS[i].RightTransform.position = new Vector3(3, 3 + i, 0);
-        }
         GameObject destroyer = new GameObject("SpawnDestroyer");
         destroyer.transform.position = new Vector3(0, -9, 0);
         destroyer.AddComponent<SpawnDestoyer>();
