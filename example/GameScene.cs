@@ -273,19 +273,28 @@ public class GameScene
                 break;
             case "level":
                 Transform levels = Script<LevelSelectionScript>().LevelScrollBasement.transform;
-                int level = int.Parse(argument);
-                if (level < 1 || level > levels.childCount)
+                if (!int.TryParse(argument, out int level) || level < 1 || level > levels.childCount)
                 {
-                    Console.WriteLine("no level " + level);
+                    Console.WriteLine("no level " + argument);
                     break;
                 }
                 levels.GetChild(level - 1).GetComponent<Button>().onClick.Invoke();
                 break;
             case "popup":
-                MobileNativeRequest.PressButton(int.Parse(argument));
+                if (!int.TryParse(argument, out int button))
+                {
+                    Console.WriteLine("popup needs a button number");
+                    break;
+                }
+                MobileNativeRequest.PressButton(button);
                 break;
             case "wait":
-                Simulation.Run(float.Parse(argument, System.Globalization.CultureInfo.InvariantCulture));
+                if (!float.TryParse(argument, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float seconds))
+                {
+                    Console.WriteLine("wait needs a number of seconds");
+                    break;
+                }
+                Simulation.Run(seconds);
                 break;
             case "background":
                 Simulation.SendApplicationPause(true);
@@ -312,15 +321,19 @@ public class GameScene
             Console.WriteLine("unknown command: " + command);
             return;
         }
-        object[] arguments = method.GetParameters().Select((parameter, i) =>
-            i == 0 && argument != null ? Convert(argument, parameter.ParameterType) : parameter.DefaultValue).ToArray();
         try
         {
+            object[] arguments = method.GetParameters().Select((parameter, i) =>
+                i == 0 && argument != null ? Convert(argument, parameter.ParameterType) : parameter.DefaultValue).ToArray();
             method.Invoke(scripts[parts[0]], arguments);
         }
         catch (TargetInvocationException e)
         {
             Console.WriteLine("error: " + e.InnerException);
+        }
+        catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException)
+        {
+            Console.WriteLine("not an argument of " + command + ": " + argument);
         }
     }
 

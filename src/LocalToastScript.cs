@@ -30,15 +30,13 @@ public class LocalToastScript : MonoBehaviour
 
     private IEnumerator ShowToast()
     {
-        ToastText.text = notiInfo[0].Message;
+        LocalNoti shown = notiInfo[0];
+        ToastText.text = shown.Message;
         ToastPanel.SetActive(true);
         yield return new WaitForSeconds(2f);
         ToastPanel.SetActive(false);
-        // MissonConfig may have replaced the list meanwhile.
-        if (notiInfo.Count > 0)
-        {
-            notiInfo.RemoveAt(0);
-        }
+        // MissonConfig may have replaced the list meanwhile, so only the shown notice is removed.
+        notiInfo.Remove(shown);
         isShowing = false;
     }
 }

@@ -38,6 +38,7 @@ public class PauseScript : MonoBehaviour
     }
     public void RestartButton()
     {
+        PausePanel.SetActive(false);
         CommonScript.Instance.Restart();
     }
     public void HomeButton()

@@ -8,6 +8,11 @@ public class PhoenixNativeSystem : MonoBehaviour
     void Awake()
     {
         Instance = this;
+        // The first start is recorded here, so the compulsory rating counts from it.
+        if (DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KAppInstalledTime) == string.Empty)
+        {
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KAppInstalledTime, DateTime.Now.Ticks + string.Empty);
+        }
     }
 
     /// <summary>
@@ -16,13 +21,7 @@ public class PhoenixNativeSystem : MonoBehaviour
     /// </summary>
     public bool NotPlayingUntilRateUs()
     {
-        string appInstalledTime = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KAppInstalledTime);
-        if (appInstalledTime == string.Empty)
-        {
-            appInstalledTime = DateTime.Now.Ticks + string.Empty;
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KAppInstalledTime, appInstalledTime);
-        }
-        DateTime installed = new DateTime(Convert.ToInt64(appInstalledTime));
+        DateTime installed = new DateTime(Convert.ToInt64(DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KAppInstalledTime)));
 
         if (DateTime.Now.Subtract(installed).TotalSeconds >= Convert.ToDouble(PlayerManagment.RateCompulsoryTimeSec)
             && DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KRateUsVersion) != Application.version)

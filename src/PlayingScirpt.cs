@@ -35,6 +35,7 @@ public class PlayingScirpt : MonoBehaviour {
     {
         PlayingPanel.SetActive(true);
         GameManager.Instance.Playing();
+        OnScoreUpdated(0);
         LevelSelectionScript.Instance.ClassicPanel.SetActive(false);
     }
     public void BackButton()
@@ -42,7 +43,7 @@ public class PlayingScirpt : MonoBehaviour {
         CommonScript.Instance.ButtonClickSound();
         GameManager.Instance.Player.SetActive(false);
         PlayingPanel.SetActive(false);
-        StageScript.Instance.StagePanel.SetActive(true);
+        StageScript.Instance.ShowStageUI();
     }
     public void BallTap()
     {

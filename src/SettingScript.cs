@@ -137,11 +137,12 @@ public class SettingScript : MonoBehaviour
         isPauseOpen = CommonScript.SettingOpenBack.None;
     }
     /// <summary>
-    /// Only hides settings. The opener panel stays hidden and isPauseOpen is left as it is.
+    /// Hides settings and goes home as CommonScript.Home does; the opener panel stays hidden.
     /// </summary>
     public void HomeButton()
     {
         SettingPanel.SetActive(false);
+        CommonScript.Instance.Home();
     }
     #endregion
 }

@@ -40,6 +40,9 @@ public class PlayTests : SceneTest
 
         Run("LevelSelectionScript.BackButton");
         Assert.StartsWith("[StagePanel]", Screen);
+
+        Run("StageScript.StageSelect 0", "level 1", Tap, "wait 1", Tap, "wait 1", "PlayingScirpt.BackButton");
+        Assert.StartsWith("[StagePanel] | Classic: 2/2", Screen);
     }
 
     [Fact]
@@ -124,6 +127,7 @@ public class PlayTests : SceneTest
         ScoreManager.Instance.AddScore(3);
         Assert.Equal(3, ScoreManager.Instance.TerminationScore);
         Assert.Equal(0, ScoreManager.Instance.ClassicScore);
+        Assert.Contains("Score : 3 | Stage: Termination", Run("level 1"));
 
         ScoreManager.Instance.UpdateHighScore(2);
         Assert.Equal(3, ScoreManager.Instance.TerminationHighScore);

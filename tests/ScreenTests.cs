@@ -53,6 +53,7 @@ public class ScreenTests : SceneTest
 
         Run("PauseScript.ShowPauseUI", "PauseScript.RestartButton");
         Assert.Equal(GameState.Playing, GameManager.Instance.GameState);
+        Assert.DoesNotContain("[PausePanel]", Screen);
 
         Run("PauseScript.ShowPauseUI", "PauseScript.HomeButton");
         Assert.Equal("[HomePanel]", Screen.Trim());
@@ -83,6 +84,11 @@ public class ScreenTests : SceneTest
         Assert.Contains("[" + opener + "]", Screen);
         Assert.DoesNotContain("[SettingPanel]", Screen);
         Assert.Equal(CommonScript.SettingOpenBack.None, SettingScript.isPauseOpen);
+
+        Run(open, "SettingScript.HomeButton");
+        Assert.StartsWith("[HomePanel]", Screen);
+        Assert.DoesNotContain(opener == "HomePanel" ? "[SettingPanel]" : opener, Screen);
+        Assert.Equal(GameState.Prepare, GameManager.Instance.GameState);
     }
 
     [Fact]
@@ -129,6 +135,7 @@ public class ScreenTests : SceneTest
     public void CompulsoryRatingHoldsPlayBackUntilRateIsPressed()
     {
         Start();
+        Assert.NotEqual(string.Empty, DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KAppInstalledTime));
         Assert.Contains("[StagePanel]", Run("HomeScript.PlayButton"));
 
         DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KAppInstalledTime, DateTime.Now.AddHours(-1).Ticks.ToString());
@@ -187,11 +194,11 @@ public class ScreenTests : SceneTest
         Assert.Equal(string.Empty, DatabaseScript.GetDataWithoutKey("Cnaker"));
         Assert.Contains("[ToastPanel] | Toast: Mission 1 Complete", Screen);
         Assert.Contains("[ToastPanel] | Toast: Fred Ball Unlock", Run("wait 2"));
-        Assert.DoesNotContain("[ToastPanel]", Run("wait 2"));
 
         Run("GameoverScript.RestartButton", "ReviveScript.ReviveClose");
         Assert.Equal("2", DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KActiveMission));
-        Assert.Contains("Toast: Mission 2 Complete", Screen);
+        Assert.Contains("Toast: Mission 2 Complete", Run("wait 2"));
+        Assert.DoesNotContain("[ToastPanel]", Run("wait 2"));
     }
 
     [Fact]

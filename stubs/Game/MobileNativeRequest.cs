@@ -18,7 +18,7 @@ public static class MobileNativeRequest
         PlayerManagment.BtnType = entry.btnType;
 
         string buttons = string.Empty;
-        string[] texts = { entry.btnText1, entry.btnText2, entry.btnText3 };
+        string[] texts = ButtonTexts(entry);
         for (int i = 0; i < texts.Length; i++)
         {
             if (!string.IsNullOrEmpty(texts[i]))
@@ -30,11 +30,21 @@ public static class MobileNativeRequest
         Debug.Log("popup: " + buttons);
     }
 
+    static string[] ButtonTexts(PopUpButtonSript.MessageClass entry)
+    {
+        return entry == null ? new string[0] : new[] { entry.btnText1, entry.btnText2, entry.btnText3 };
+    }
+
     /// <summary>
-    /// The player presses button N of the open popup.
+    /// The player presses button N of the open popup; a number it does not show does nothing.
     /// </summary>
     public static void PressButton(int button)
     {
+        string[] texts = ButtonTexts(PopUpButtonSript.msgList.FirstOrDefault(m => m.btnCondition == PlayerManagment.BtnCondition));
+        if (button < 1 || button > texts.Length || string.IsNullOrEmpty(texts[button - 1]))
+        {
+            return;
+        }
         PopUpButtonCondition.Instance.ButtonClick(PlayerManagment.BtnCondition, button == 1 ? PopUpButtonSript.BtnType.OneButton : PopUpButtonSript.BtnType.TwoButton);
     }
 }
