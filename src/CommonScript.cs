@@ -53,14 +53,14 @@ public class CommonScript : MonoBehaviour {
     {
         //Fb Package name : com.facebook.katana
         string package = "com.facebook.katana";
-        AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity");
-        AndroidJavaObject packageManager = ca.Call<AndroidJavaObject>("getPackageManager");
-        AndroidJavaObject appList = packageManager.Call<AndroidJavaObject>("getInstalledPackages", 0);
+        using AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        using AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity");
+        using AndroidJavaObject packageManager = ca.Call<AndroidJavaObject>("getPackageManager");
+        using AndroidJavaObject appList = packageManager.Call<AndroidJavaObject>("getInstalledPackages", 0);
         int size = appList.Call<int>("size");
         for (int i = 0; i < size; i++)
         {
-            AndroidJavaObject appInfo = appList.Call<AndroidJavaObject>("get", i);
+            using AndroidJavaObject appInfo = appList.Call<AndroidJavaObject>("get", i);
             string packageNew = appInfo.Get<string>("packageName");
             if (packageNew.CompareTo(package) == 0)
             {
@@ -119,7 +119,7 @@ public class CommonScript : MonoBehaviour {
 
     public void SetLeaderBoard(PlayerManagment.LeaderBoardNames LeaderName)
     {
-        PlayerManagment.LeaderboardName = "Easy";
+        PlayerManagment.LeaderboardName = LeaderName.ToString();
     }
 
     public void Achievement()

@@ -41,6 +41,7 @@ public class GenerateColliders : MonoBehaviour
 
         foreach (KeyValuePair<string, Transform> item in directions)
         {
+            item.Value.gameObject.AddComponent<BoxCollider2D>();
             item.Value.name = item.Key + "Collider";
             item.Value.parent = transform;
 

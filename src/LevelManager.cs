@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -70,11 +71,11 @@ public class LevelManager : MonoBehaviour
         m_LevelIndex = Index;
 
 
-        UnityEngine.Object[] asset = Resources.LoadAll("Admin\\" + m_Path, typeof(TextAsset));
+        UnityEngine.Object[] asset = Resources.LoadAll("Admin/" + m_Path, typeof(TextAsset));
 
         string itemBgData = string.Empty;
 
-        if (asset.Length < m_LevelIndex)
+        if (asset.Length <= m_LevelIndex)
         {
             PlayingScirpt.Instance.FinishGametxt.gameObject.SetActive(true);
             GameManager.Instance.Player.SetActive(false);
@@ -124,9 +125,9 @@ public class LevelManager : MonoBehaviour
                     {
                       
                         GameObject main_element = Instantiate(mainPrefab, ElementBasement.transform);
-                        mainPrefab.name = "LevelEditor";
+                        main_element.name = "LevelEditor";
                         main_element.GetComponent<RoundScript>().spd = Convert.ToInt32(Item.RoundScript.Spd);
-                        main_element.GetComponent<RoundScript>().Speed = float.Parse(Item.RoundScript.Speed);
+                        main_element.GetComponent<RoundScript>().Speed = float.Parse(Item.RoundScript.Speed, CultureInfo.InvariantCulture);
                         for (int j = 0; j < Item.ArcScript.Count; j++)
                         {
                             string[] scale = Item.ArcScript[j].Scale.Split(',');
@@ -136,14 +137,14 @@ public class LevelManager : MonoBehaviour
                             new_element.name = "Element";
                             GameObject UII_element = new_element.transform.GetChild(0).transform.gameObject;
 
-                            UII_element.transform.localScale = new Vector3(float.Parse(scale[0]), float.Parse(scale[1]), float.Parse(scale[2]));
-                            UII_element.GetComponent<RectTransform>().localEulerAngles = new Vector3(UII_element.transform.eulerAngles.x, UII_element.transform.eulerAngles.y, float.Parse(Item.ArcScript[j].Rotation));
+                            UII_element.transform.localScale = new Vector3(float.Parse(scale[0], CultureInfo.InvariantCulture), float.Parse(scale[1], CultureInfo.InvariantCulture), float.Parse(scale[2], CultureInfo.InvariantCulture));
+                            UII_element.GetComponent<RectTransform>().localEulerAngles = new Vector3(UII_element.transform.eulerAngles.x, UII_element.transform.eulerAngles.y, float.Parse(Item.ArcScript[j].Rotation, CultureInfo.InvariantCulture));
 
-                            UII_element.GetComponent<ArcCollider2D>().radius = float.Parse(Item.ArcScript[j].Radius);
-                            UII_element.GetComponent<ArcCollider2D>().totalAngle = float.Parse(Item.ArcScript[j].TotleAngle);
+                            UII_element.GetComponent<ArcCollider2D>().radius = float.Parse(Item.ArcScript[j].Radius, CultureInfo.InvariantCulture);
+                            UII_element.GetComponent<ArcCollider2D>().totalAngle = float.Parse(Item.ArcScript[j].TotleAngle, CultureInfo.InvariantCulture);
                             UII_element.GetComponent<ArcCollider2D>().offsetRotation = Convert.ToInt32(Item.ArcScript[j].offsetRotation);
-                            UII_element.GetComponent<Image>().fillAmount = float.Parse(Item.ArcScript[j].FillAmount);
-                            UII_element.GetComponent<Image>().color = new Color(float.Parse(color[0]), float.Parse(color[1]), float.Parse(color[2]), float.Parse(color[3]));
+                            UII_element.GetComponent<Image>().fillAmount = float.Parse(Item.ArcScript[j].FillAmount, CultureInfo.InvariantCulture);
+                            UII_element.GetComponent<Image>().color = new Color(float.Parse(color[0], CultureInfo.InvariantCulture), float.Parse(color[1], CultureInfo.InvariantCulture), float.Parse(color[2], CultureInfo.InvariantCulture), float.Parse(color[3], CultureInfo.InvariantCulture));
                             if (UII_element.GetComponent<Image>().color != Color.black)
                             {
                                 UII_element.GetComponent<Image>().color = GameManager.Instance.ClassicThemeclr;
@@ -183,7 +184,7 @@ public class LevelManager : MonoBehaviour
                     foreach (var Item in DesiObject.Admin[a].Level.Elements)
                     {
                         GameObject main_element = Instantiate(mainPrefab, ElementBasement.transform);
-                        mainPrefab.name = "LevelEditor";
+                        main_element.name = "LevelEditor";
                       
 
                         ballcolor = Item.Ball.Color.Split(',');
@@ -192,7 +193,7 @@ public class LevelManager : MonoBehaviour
                         Ball.name = "Ball";
                       
                         Ball.tag = Item.Ball.Tag.ToString();
-                        Ball.transform.localScale = new Vector3(float.Parse(scale1[0]), float.Parse(scale1[1]), float.Parse(scale1[2]));
+                        Ball.transform.localScale = new Vector3(float.Parse(scale1[0], CultureInfo.InvariantCulture), float.Parse(scale1[1], CultureInfo.InvariantCulture), float.Parse(scale1[2], CultureInfo.InvariantCulture));
 
                         if (Ball.tag == "Wall")
                         {
@@ -211,7 +212,7 @@ public class LevelManager : MonoBehaviour
                             if (j == 0)
                             {
                                 main_element.GetComponent<RoundScript>().spd = Convert.ToInt32(Item.RoundScript.Spd);
-                                main_element.GetComponent<RoundScript>().Speed = float.Parse(Item.RoundScript.Speed);
+                                main_element.GetComponent<RoundScript>().Speed = float.Parse(Item.RoundScript.Speed, CultureInfo.InvariantCulture);
                             }
                             
 
@@ -222,14 +223,14 @@ public class LevelManager : MonoBehaviour
                             new_element.name = "Element";
                             GameObject UII_element = new_element.transform.GetChild(0).transform.gameObject;
 
-                            UII_element.transform.localScale = new Vector3(float.Parse(scale[0]), float.Parse(scale[1]), float.Parse(scale[2]));
-                            UII_element.GetComponent<RectTransform>().localEulerAngles = new Vector3(UII_element.transform.eulerAngles.x, UII_element.transform.eulerAngles.y, float.Parse(Item.ArcScript[j].Rotation));
+                            UII_element.transform.localScale = new Vector3(float.Parse(scale[0], CultureInfo.InvariantCulture), float.Parse(scale[1], CultureInfo.InvariantCulture), float.Parse(scale[2], CultureInfo.InvariantCulture));
+                            UII_element.GetComponent<RectTransform>().localEulerAngles = new Vector3(UII_element.transform.eulerAngles.x, UII_element.transform.eulerAngles.y, float.Parse(Item.ArcScript[j].Rotation, CultureInfo.InvariantCulture));
 
-                            UII_element.GetComponent<ArcCollider2D>().radius = float.Parse(Item.ArcScript[j].Radius);
-                            UII_element.GetComponent<ArcCollider2D>().totalAngle = float.Parse(Item.ArcScript[j].TotleAngle);
+                            UII_element.GetComponent<ArcCollider2D>().radius = float.Parse(Item.ArcScript[j].Radius, CultureInfo.InvariantCulture);
+                            UII_element.GetComponent<ArcCollider2D>().totalAngle = float.Parse(Item.ArcScript[j].TotleAngle, CultureInfo.InvariantCulture);
                             UII_element.GetComponent<ArcCollider2D>().offsetRotation = Convert.ToInt32(Item.ArcScript[j].offsetRotation);
-                            UII_element.GetComponent<Image>().fillAmount = float.Parse(Item.ArcScript[j].FillAmount);
-                            UII_element.GetComponent<Image>().color = new Color(float.Parse(color[0]), float.Parse(color[1]), float.Parse(color[2]), float.Parse(color[3]));
+                            UII_element.GetComponent<Image>().fillAmount = float.Parse(Item.ArcScript[j].FillAmount, CultureInfo.InvariantCulture);
+                            UII_element.GetComponent<Image>().color = new Color(float.Parse(color[0], CultureInfo.InvariantCulture), float.Parse(color[1], CultureInfo.InvariantCulture), float.Parse(color[2], CultureInfo.InvariantCulture), float.Parse(color[3], CultureInfo.InvariantCulture));
                             if (UII_element.GetComponent<Image>().color != Color.black)
                             {
                                 UII_element.GetComponent<Image>().color = GameManager.Instance.TerminationThemeclr;
@@ -284,7 +285,7 @@ public class LevelManager : MonoBehaviour
                     Ball.name = "Ball";
                     Ball.tag = DesiObject.Admin[a].Level.Ball.Tag.ToString();
                     string[] scale1 = DesiObject.Admin[a].Level.Ball.Scale.Split(',');
-                    Ball.transform.localScale = new Vector3(float.Parse(scale1[0]), float.Parse(scale1[1]), float.Parse(scale1[2]));
+                    Ball.transform.localScale = new Vector3(float.Parse(scale1[0], CultureInfo.InvariantCulture), float.Parse(scale1[1], CultureInfo.InvariantCulture), float.Parse(scale1[2], CultureInfo.InvariantCulture));
 
                    
                     Ball.GetComponent<UnityEngine.UI.Image>().color = BallManager.Instance.ExpansionBall.GetComponent<SpriteRenderer>().color;
@@ -294,9 +295,9 @@ public class LevelManager : MonoBehaviour
                     {
 
                         GameObject main_element = Instantiate(mainPrefab, ElementBasement.transform);
-                        mainPrefab.name = "LevelEditor";
+                        main_element.name = "LevelEditor";
                         main_element.GetComponent<RoundScript>().spd = Convert.ToInt32(Item.RoundScript.Spd);
-                        main_element.GetComponent<RoundScript>().Speed = float.Parse(Item.RoundScript.Speed);
+                        main_element.GetComponent<RoundScript>().Speed = float.Parse(Item.RoundScript.Speed, CultureInfo.InvariantCulture);
                         for (int j = 0; j < Item.ArcScript.Count; j++)
                         {
                             string[] scale = Item.ArcScript[j].Scale.Split(',');
@@ -306,14 +307,14 @@ public class LevelManager : MonoBehaviour
                             new_element.name = "Element";
                             GameObject UII_element = new_element.transform.GetChild(0).transform.gameObject;
 
-                            UII_element.transform.localScale = new Vector3(float.Parse(scale[0]), float.Parse(scale[1]), float.Parse(scale[2]));
-                            UII_element.GetComponent<RectTransform>().localEulerAngles = new Vector3(UII_element.transform.eulerAngles.x, UII_element.transform.eulerAngles.y, float.Parse(Item.ArcScript[j].Rotation));
+                            UII_element.transform.localScale = new Vector3(float.Parse(scale[0], CultureInfo.InvariantCulture), float.Parse(scale[1], CultureInfo.InvariantCulture), float.Parse(scale[2], CultureInfo.InvariantCulture));
+                            UII_element.GetComponent<RectTransform>().localEulerAngles = new Vector3(UII_element.transform.eulerAngles.x, UII_element.transform.eulerAngles.y, float.Parse(Item.ArcScript[j].Rotation, CultureInfo.InvariantCulture));
 
-                            UII_element.GetComponent<ArcCollider2D>().radius = float.Parse(Item.ArcScript[j].Radius);
-                            UII_element.GetComponent<ArcCollider2D>().totalAngle = float.Parse(Item.ArcScript[j].TotleAngle);
+                            UII_element.GetComponent<ArcCollider2D>().radius = float.Parse(Item.ArcScript[j].Radius, CultureInfo.InvariantCulture);
+                            UII_element.GetComponent<ArcCollider2D>().totalAngle = float.Parse(Item.ArcScript[j].TotleAngle, CultureInfo.InvariantCulture);
                             UII_element.GetComponent<ArcCollider2D>().offsetRotation = Convert.ToInt32(Item.ArcScript[j].offsetRotation);
-                            UII_element.GetComponent<Image>().fillAmount = float.Parse(Item.ArcScript[j].FillAmount);
-                            UII_element.GetComponent<Image>().color = new Color(float.Parse(color[0]), float.Parse(color[1]), float.Parse(color[2]), float.Parse(color[3]));
+                            UII_element.GetComponent<Image>().fillAmount = float.Parse(Item.ArcScript[j].FillAmount, CultureInfo.InvariantCulture);
+                            UII_element.GetComponent<Image>().color = new Color(float.Parse(color[0], CultureInfo.InvariantCulture), float.Parse(color[1], CultureInfo.InvariantCulture), float.Parse(color[2], CultureInfo.InvariantCulture), float.Parse(color[3], CultureInfo.InvariantCulture));
                             if (UII_element.GetComponent<Image>().color != Color.black)
                             {
                                 UII_element.GetComponent<Image>().color = GameManager.Instance.ExpansionThemeclr;
@@ -368,9 +369,9 @@ public class LevelManager : MonoBehaviour
                     {
 
                         mainObject = Instantiate(mainPrefab, ElementBasementMode4.transform);
-                        mainPrefab.name = "LevelEditor";
+                        mainObject.name = "LevelEditor";
                         mainObject.GetComponent<RoundScript>().spd = Convert.ToInt32(Item.RoundScript.Spd);
-                        mainObject.GetComponent<RoundScript>().Speed = float.Parse(Item.RoundScript.Speed);
+                        mainObject.GetComponent<RoundScript>().Speed = float.Parse(Item.RoundScript.Speed, CultureInfo.InvariantCulture);
                         for (int j = 0; j < Item.ArcScript.Count; j++)
                         {
                             string[] scale = Item.ArcScript[j].Scale.Split(',');
@@ -380,14 +381,14 @@ public class LevelManager : MonoBehaviour
                             new_element.name = "Element";
                             GameObject UII_element = new_element.transform.GetChild(0).transform.gameObject;
 
-                            UII_element.transform.localScale = new Vector3(float.Parse(scale[0]), float.Parse(scale[1]), float.Parse(scale[2]));
-                            UII_element.GetComponent<RectTransform>().localEulerAngles = new Vector3(UII_element.transform.eulerAngles.x, UII_element.transform.eulerAngles.y, float.Parse(Item.ArcScript[j].Rotation));
+                            UII_element.transform.localScale = new Vector3(float.Parse(scale[0], CultureInfo.InvariantCulture), float.Parse(scale[1], CultureInfo.InvariantCulture), float.Parse(scale[2], CultureInfo.InvariantCulture));
+                            UII_element.GetComponent<RectTransform>().localEulerAngles = new Vector3(UII_element.transform.eulerAngles.x, UII_element.transform.eulerAngles.y, float.Parse(Item.ArcScript[j].Rotation, CultureInfo.InvariantCulture));
 
-                            UII_element.GetComponent<ArcCollider2D>().radius = float.Parse(Item.ArcScript[j].Radius);
-                            UII_element.GetComponent<ArcCollider2D>().totalAngle = float.Parse(Item.ArcScript[j].TotleAngle);
+                            UII_element.GetComponent<ArcCollider2D>().radius = float.Parse(Item.ArcScript[j].Radius, CultureInfo.InvariantCulture);
+                            UII_element.GetComponent<ArcCollider2D>().totalAngle = float.Parse(Item.ArcScript[j].TotleAngle, CultureInfo.InvariantCulture);
                             UII_element.GetComponent<ArcCollider2D>().offsetRotation = Convert.ToInt32(Item.ArcScript[j].offsetRotation);
-                            UII_element.GetComponent<Image>().fillAmount = float.Parse(Item.ArcScript[j].FillAmount);
-                            UII_element.GetComponent<Image>().color = new Color(float.Parse(color[0]), float.Parse(color[1]), float.Parse(color[2]), float.Parse(color[3]));
+                            UII_element.GetComponent<Image>().fillAmount = float.Parse(Item.ArcScript[j].FillAmount, CultureInfo.InvariantCulture);
+                            UII_element.GetComponent<Image>().color = new Color(float.Parse(color[0], CultureInfo.InvariantCulture), float.Parse(color[1], CultureInfo.InvariantCulture), float.Parse(color[2], CultureInfo.InvariantCulture), float.Parse(color[3], CultureInfo.InvariantCulture));
                             if (UII_element.GetComponent<Image>().color != Color.black)
                             {
                                 UII_element.GetComponent<Image>().color = GameManager.Instance.GoRoundThemeclr;
@@ -400,7 +401,7 @@ public class LevelManager : MonoBehaviour
                     }
                 }
                 BallManager.Instance.GoRoundBall.transform.GetChild(0).GetComponent<GoRoundBallController>().OverPoint = Ball;
-                GameObject ball = Instantiate(BallManager.Instance.GoRoundBall, new Vector3(BallManager.Instance.ClassicBall.transform.position.x, BallManager.Instance.GoRoundBall.transform.position.y, BallManager.Instance.GoRoundBall.transform.position.z), Quaternion.identity);
+                GameObject ball = Instantiate(BallManager.Instance.GoRoundBall, new Vector3(BallManager.Instance.GoRoundBall.transform.position.x, BallManager.Instance.GoRoundBall.transform.position.y, BallManager.Instance.GoRoundBall.transform.position.z), Quaternion.identity);
                 ball.transform.parent = BallManager.Instance.BallBasement.transform;
             }
             GameManager.Instance.Player.SetActive(true);
@@ -434,7 +435,7 @@ public class LevelManager : MonoBehaviour
                 DatabaseScript.SetDataWithoutKey(m_Path + "_Level", (m_LevelIndex + 1).ToString(),true);
             }
         }
-        UnityEngine.Object[] asset = Resources.LoadAll("Admin\\" + m_Path, typeof(TextAsset));
+        UnityEngine.Object[] asset = Resources.LoadAll("Admin/" + m_Path, typeof(TextAsset));
         string lastname = asset.Length.ToString();
         if (Convert.ToInt32(m_LevelIndex) >= Convert.ToInt32(lastname) - 1)
         {

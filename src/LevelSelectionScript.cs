@@ -25,7 +25,7 @@ public class LevelSelectionScript : MonoBehaviour
         }
         // One button is made per TextAsset in the stage's Resources folder. An empty folder gives
         // no buttons.
-        Object[] levels = Resources.LoadAll("Admin\\" + stageName, typeof(TextAsset));
+        Object[] levels = Resources.LoadAll("Admin/" + stageName, typeof(TextAsset));
         // Saved index of the highest unlocked level. Empty means nothing is saved, so only level 0
         // opens.
         string levelValue = DatabaseScript.GetDataWithoutKey(stageName + "_Level");

@@ -58,18 +58,20 @@ public class PlayingScirpt : MonoBehaviour {
             Tap = false;
             // Every ball under BallBasement is set moving. Each must carry the controller for the
             // current m_Path, or GetComponent returns null and the next access throws.
+            bool newBallStarted = false;
             foreach (Transform child in BallManager.Instance.BallBasement.transform)
             {
                 if (LevelManager.Instance.m_Path == "Classic")
                 {
                     child.GetComponent<ClassicBallController>().IsMove = true;
-                    // This loop starts at most one NewBall per child, and only while BallCounter
-                    // exceeds the child count. The new ball is parented 0.2 s later, so the count
-                    // checked here does not include it yet.
+                    // One tap starts at most one NewBall, and only while BallCounter exceeds the
+                    // child count. The new ball is parented 0.2 s later, so the count checked here
+                    // does not include it yet.
                     for (var i = 0; i < GameManager.Instance.BallCounter; i++)
                     {
-                        if (GameManager.Instance.BallCounter > BallManager.Instance.BallBasement.transform.childCount)
+                        if (!newBallStarted && GameManager.Instance.BallCounter > BallManager.Instance.BallBasement.transform.childCount)
                         {
+                            newBallStarted = true;
                             StartCoroutine(NewBall());
                             break;
                             
@@ -82,8 +84,9 @@ public class PlayingScirpt : MonoBehaviour {
                     child.GetComponent<TerminationBallController>().IsMove = true;
                     for (var i = 0; i < GameManager.Instance.BallCounter; i++)
                     {
-                        if (GameManager.Instance.BallCounter > BallManager.Instance.BallBasement.transform.childCount)
+                        if (!newBallStarted && GameManager.Instance.BallCounter > BallManager.Instance.BallBasement.transform.childCount)
                         {
+                            newBallStarted = true;
                             StartCoroutine(NewBall());
                             break;
                             
@@ -96,8 +99,9 @@ public class PlayingScirpt : MonoBehaviour {
                     child.GetComponent<ExpansionBallController>().IsMove = true;
                     for (var i = 0; i < GameManager.Instance.BallCounter; i++)
                     {
-                        if (GameManager.Instance.BallCounter > BallManager.Instance.BallBasement.transform.childCount)
+                        if (!newBallStarted && GameManager.Instance.BallCounter > BallManager.Instance.BallBasement.transform.childCount)
                         {
+                            newBallStarted = true;
                             StartCoroutine(NewBall());
                             break;
                             

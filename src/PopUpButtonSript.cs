@@ -54,13 +54,14 @@ public class PopUpButtonSript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// msgList is static and MessageInfo only appends to it, so every Start of an instance adds
-	/// another full set of entries.
+	/// msgList is static and MessageInfo only appends to it, so every Start of an instance first
+	/// empties it and then adds one full set of entries.
 	/// </summary>
 	void Start()
 	{
 		// Text built by concatenation, such as the game name and the impression counts, is fixed
 		// when this runs. Later values reach the popup only through UpdateItem.
+		msgList.Clear();
 		MessageInfo();
 	}
 	/// <summary>

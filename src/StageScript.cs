@@ -42,7 +42,7 @@ public class StageScript : MonoBehaviour
             levelCounter = "0";
         }
         // The total is the number of TextAssets loaded from this Resources folder.
-        UnityEngine.Object[] objArr = Resources.LoadAll("Admin\\Classic", typeof(TextAsset));
+        UnityEngine.Object[] objArr = Resources.LoadAll("Admin/Classic", typeof(TextAsset));
         string totalLevelCounter = objArr.Length.ToString();
         // Example: saved 3 with 10 files shows "4/10", while saved 9 or more shows "10/10". With
         // no files and nothing saved, 0 < -1 is false and it shows "0/0".
@@ -62,7 +62,7 @@ public class StageScript : MonoBehaviour
         {
             levelCounter = "0";
         }
-        objArr = Resources.LoadAll("Admin\\Termination", typeof(TextAsset));
+        objArr = Resources.LoadAll("Admin/Termination", typeof(TextAsset));
         totalLevelCounter = objArr.Length.ToString();
         if (Convert.ToInt32(levelCounter) < objArr.Length - 1)
         {
@@ -79,7 +79,7 @@ public class StageScript : MonoBehaviour
         {
             levelCounter = "0";
         }
-        objArr = Resources.LoadAll("Admin\\Expansion", typeof(TextAsset));
+        objArr = Resources.LoadAll("Admin/Expansion", typeof(TextAsset));
         totalLevelCounter = objArr.Length.ToString();
         if (Convert.ToInt32(levelCounter) < objArr.Length - 1)
         {
@@ -96,7 +96,7 @@ public class StageScript : MonoBehaviour
         {
             levelCounter = "0";
         }
-        objArr = Resources.LoadAll("Admin\\GoRound", typeof(TextAsset));
+        objArr = Resources.LoadAll("Admin/GoRound", typeof(TextAsset));
         totalLevelCounter = objArr.Length.ToString();
         if (Convert.ToInt32(levelCounter) < objArr.Length - 1)
         {

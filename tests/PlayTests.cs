@@ -1,3 +1,4 @@
+using System.Globalization;
 using AlneZo;
 using UnityEngine;
 using Xunit;
@@ -48,6 +49,7 @@ public class PlayTests : SceneTest
     [Fact]
     public void ClassicCountsShellsAndCentreSavesProgressAcrossARestart()
     {
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
         Start();
         Run("HomeScript.PlayButton", "StageScript.StageSelect 0", "level 1", Tap, "wait 1");
         Assert.Contains("Score : 1 | Stage: Classic | LevelIndex: 1", Screen);
@@ -77,6 +79,15 @@ public class PlayTests : SceneTest
 
         Run(Tap, "wait 1");
         Assert.Contains("Score : 9 | Stage: Termination | LevelIndex: 2", Screen);
+    }
+
+    [Fact]
+    public void ATapWhileTheLastBallFliesBringsOneNewBall()
+    {
+        Start();
+        Run("HomeScript.PlayButton", "StageScript.StageSelect 1", "level 1", Tap, "wait 0.22", Tap, "wait 0.22");
+
+        Assert.Equal(2, BallManager.Instance.BallBasement.transform.childCount);
     }
 
     [Fact]
@@ -150,5 +161,8 @@ public class PlayTests : SceneTest
         Assert.Equal("True", DatabaseScript.GetDataWithoutKey("GoRound"));
         Assert.Equal("2", DatabaseScript.GetDataWithoutKey("GoRound_Level"));
         Assert.Contains("Stage: GoRound | LevelIndex: 1", Screen);
+
+        LevelManager.Instance.GetLevelInfo("GoRound", 2);
+        Assert.Contains("FinishGame: ALL LEVELS DONE", Run("wait 0.02"));
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -14,6 +15,7 @@ public abstract class SceneTest : IDisposable
     static readonly TextWriter console = Console.Out;
     readonly StringWriter output = new StringWriter();
     readonly string prefs = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
+    readonly CultureInfo culture = CultureInfo.CurrentCulture;
     protected GameScene scene;
 
     protected SceneTest()
@@ -60,5 +62,6 @@ public abstract class SceneTest : IDisposable
         Console.SetOut(console);
         File.Delete(prefs);
         Environment.SetEnvironmentVariable("GAME_VERSION", null);
+        CultureInfo.CurrentCulture = culture;
     }
 }

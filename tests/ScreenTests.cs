@@ -22,6 +22,8 @@ public class ScreenTests : SceneTest
 
         Assert.Contains("share: ", Run("GameoverScript.ShareButton"));
         Assert.Contains("leaderboard: not signed in", Run("GameoverScript.LeaderBoardButton"));
+        Run("CommonScript.SetLeaderBoard HighScore");
+        Assert.Equal("HighScore", PlayerManagment.LeaderboardName);
         Assert.Contains("open: https://www.facebook.com/examplestudio/", Run("GameoverScript.FacebookButton"));
         Assert.Contains("popup: AdBlock Forerever", Run("GameoverScript.AdblockButton"));
         Assert.Contains("popup: Rate Color Armor", Run("GameoverScript.RateUsButton"));
@@ -252,6 +254,7 @@ public class ScreenTests : SceneTest
         Assert.Equal(6.5f + 0.5f, edges[0].position.y, 3);
         Assert.Equal(6.5f * 1080 / 1920 * 2, edges[0].localScale.x, 3);
         Assert.Equal(-6.5f * 1080 / 1920 - 0.5f, edges[3].position.x, 3);
+        Assert.All(edges, edge => Assert.NotNull(edge.GetComponent<BoxCollider2D>()));
     }
 
     [Fact]

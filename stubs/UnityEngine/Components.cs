@@ -15,6 +15,11 @@ namespace UnityEngine
         public float radius = 0.5f;
     }
 
+    public class BoxCollider2D : Collider2D
+    {
+        public Vector2 size = new Vector2(1, 1);
+    }
+
     public class EdgeCollider2D : Collider2D
     {
         public Vector2[] points = { new Vector2(-0.5f, 0), new Vector2(0.5f, 0) };

@@ -103,10 +103,10 @@ namespace UnityEngine
 
     public static class Resources
     {
-        /// <summary>The files of Resources/path in the output folder, sorted by name.</summary>
+        /// <summary>The files of Resources/path in the output folder, sorted by name; as in Unity, a path with backslashes finds nothing.</summary>
         public static Object[] LoadAll(string path, Type systemTypeInstance)
         {
-            string folder = Path.Combine(AppContext.BaseDirectory, "Resources", path.Replace('\\', '/'));
+            string folder = Path.Combine(AppContext.BaseDirectory, "Resources", path);
             if (!Directory.Exists(folder))
             {
                 return new Object[0];
