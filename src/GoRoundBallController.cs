@@ -69,7 +69,7 @@ public class GoRoundBallController : MonoBehaviour
             if (hit.gameObject.GetComponent<Image>().color == Color.black)
             {
                 SoundManager.Instance.PlaySound(SoundManager.Instance.PlayerTap, true, 1f);
-                GameObject ball = Instantiate(PlayingScirpt.Instance.TargetPartical, particleMovement, Quaternion.identity) as GameObject;
+                GameObject ball = Instantiate(PlayingScirpt.Instance.TargetPartical, particleMovement, Quaternion.identity);
                 ball.transform.parent = GameManager.Instance.effect.transform;
                 ball.transform.GetChild(0).GetComponent<ParticleSystem>().startColor = gameObject.GetComponent<SpriteRenderer>().color;
                 ball.transform.GetChild(1).GetComponent<ParticleSystem>().startColor = gameObject.GetComponent<SpriteRenderer>().color;
@@ -93,7 +93,7 @@ public class GoRoundBallController : MonoBehaviour
 
                 SoundManager.Instance.PlaySound(SoundManager.Instance.Gameover, true, 1f);
 
-                GameObject explosion = Instantiate(PlayingScirpt.Instance.GameoverParical, particleMovement, Quaternion.identity) as GameObject;
+                GameObject explosion = Instantiate(PlayingScirpt.Instance.GameoverParical, particleMovement, Quaternion.identity);
                 explosion.transform.parent = GameManager.Instance.effect.transform;
                 explosion.GetComponent<ParticleSystem>().startColor = hit.gameObject.GetComponent<Image>().color;
                 explosion.transform.GetChild(0).GetComponent<ParticleSystem>().startColor = hit.gameObject.GetComponent<Image>().color;
@@ -110,7 +110,7 @@ public class GoRoundBallController : MonoBehaviour
             {
                 SoundManager.Instance.PlaySound(SoundManager.Instance.lvlComplete, true, 1f);
                 hit.gameObject.GetComponent<Animator>().Play("BallScaleAnim");
-                GameObject ball = Instantiate(PlayingScirpt.Instance.LevelComPartical, particleMovement, Quaternion.identity) as GameObject;
+                GameObject ball = Instantiate(PlayingScirpt.Instance.LevelComPartical, particleMovement, Quaternion.identity);
                 ball.transform.parent = GameManager.Instance.effect.transform;
 
                 ball.transform.GetChild(0).GetComponent<ParticleSystem>().startColor = gameObject.GetComponent<SpriteRenderer>().color;

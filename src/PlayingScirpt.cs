@@ -132,7 +132,7 @@ public class PlayingScirpt : MonoBehaviour {
             gm = Instantiate(BallManager.Instance.ClassicBall, new Vector3(BallManager.Instance.ClassicBall.transform.position.x,
                                                                            BallManager.Instance.ClassicBall.transform.position.y,
                                                                            BallManager.Instance.ClassicBall.transform.position.z
-                                                                            ), Quaternion.identity) as GameObject;
+                                                                            ), Quaternion.identity);
 
         }
         else if (LevelManager.Instance.m_Path == "Termination")
@@ -141,7 +141,7 @@ public class PlayingScirpt : MonoBehaviour {
             gm = Instantiate(BallManager.Instance.TerminationBall, new Vector3(BallManager.Instance.TerminationBall.transform.position.x,
                                                                            BallManager.Instance.TerminationBall.transform.position.y,
                                                                            BallManager.Instance.TerminationBall.transform.position.z
-                                                                               ), Quaternion.identity) as GameObject;
+                                                                               ), Quaternion.identity);
         }
         else if (LevelManager.Instance.m_Path == "Expansion")
         {
@@ -149,7 +149,7 @@ public class PlayingScirpt : MonoBehaviour {
             gm = Instantiate(BallManager.Instance.ExpansionBall, new Vector3(BallManager.Instance.ExpansionBall.transform.position.x,
                                                                            BallManager.Instance.ExpansionBall.transform.position.y,
                                                                            BallManager.Instance.ExpansionBall.transform.position.z
-                                                                               ), Quaternion.identity) as GameObject;
+                                                                               ), Quaternion.identity);
         }
         else if (LevelManager.Instance.m_Path == "GoRound")
         {
@@ -157,7 +157,7 @@ public class PlayingScirpt : MonoBehaviour {
             gm = Instantiate(BallManager.Instance.GoRoundBall, new Vector3(BallManager.Instance.GoRoundBall.transform.position.x,
                                                                            BallManager.Instance.GoRoundBall.transform.position.y,
                                                                            BallManager.Instance.GoRoundBall.transform.position.z
-                                                                               ), Quaternion.identity) as GameObject;
+                                                                               ), Quaternion.identity);
         }
 
 

@@ -16,7 +16,7 @@ public class SpawnGenerator : MonoBehaviour
     {
         // The clone copies the prefab's position, scale and rotation before being parented under
         // SpawnParent.
-        GameObject gm = Instantiate(SpawnPrefabs, SpawnPrefabs.transform.position, Quaternion.identity) as GameObject;
+        GameObject gm = Instantiate(SpawnPrefabs, SpawnPrefabs.transform.position, Quaternion.identity);
         gm.transform.position = SpawnPrefabs.transform.position;
         gm.transform.localScale = SpawnPrefabs.transform.localScale;
         gm.transform.rotation = SpawnPrefabs.transform.rotation;

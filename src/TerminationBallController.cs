@@ -33,7 +33,7 @@ public class TerminationBallController : MonoBehaviour {
             if (hit.gameObject.GetComponent<UnityEngine.UI.Image>().color == Color.black)
             {
                 SoundManager.Instance.PlaySound(SoundManager.Instance.PlayerTap, true);
-                GameObject target = Instantiate(PlayingScirpt.Instance.TargetPartical, point, Quaternion.identity) as GameObject;
+                GameObject target = Instantiate(PlayingScirpt.Instance.TargetPartical, point, Quaternion.identity);
                 target.transform.parent = GameManager.Instance.effect.transform;
                 target.transform.GetChild(0).GetComponent<ParticleSystem>().startColor = gameObject.GetComponent<SpriteRenderer>().color;
                 target.transform.GetChild(1).GetComponent<ParticleSystem>().startColor = gameObject.GetComponent<SpriteRenderer>().color;
@@ -73,7 +73,7 @@ public class TerminationBallController : MonoBehaviour {
                 PlayingScirpt.Instance.Tap = false;
                 GameManager.Instance.GameOver();
                 SoundManager.Instance.PlaySound(SoundManager.Instance.Gameover, true);
-                GameObject target = Instantiate(PlayingScirpt.Instance.GameoverParical, point, Quaternion.identity) as GameObject;
+                GameObject target = Instantiate(PlayingScirpt.Instance.GameoverParical, point, Quaternion.identity);
                 target.transform.parent = GameManager.Instance.effect.transform;
                 target.GetComponent<ParticleSystem>().startColor = hit.gameObject.GetComponent<UnityEngine.UI.Image>().color;
                 target.transform.GetChild(0).GetComponent<ParticleSystem>().startColor = hit.gameObject.GetComponent<UnityEngine.UI.Image>().color;
@@ -88,7 +88,7 @@ public class TerminationBallController : MonoBehaviour {
             {
                 SoundManager.Instance.PlaySound(SoundManager.Instance.lvlComplete, true);
                 hit.gameObject.GetComponent<Animator>().Play("BallScaleAnim");
-                GameObject target = Instantiate(PlayingScirpt.Instance.LevelComPartical, point, Quaternion.identity) as GameObject;
+                GameObject target = Instantiate(PlayingScirpt.Instance.LevelComPartical, point, Quaternion.identity);
                 target.transform.parent = GameManager.Instance.effect.transform;
                 target.transform.GetChild(0).GetComponent<ParticleSystem>().startColor = gameObject.GetComponent<SpriteRenderer>().color;
                 target.transform.GetChild(1).GetComponent<ParticleSystem>().startColor = GameManager.Instance.TerminationThemeclr;
