@@ -436,8 +436,7 @@ public class LevelManager : MonoBehaviour
             }
         }
         UnityEngine.Object[] asset = Resources.LoadAll("Admin/" + m_Path, typeof(TextAsset));
-        string lastname = asset.Length.ToString();
-        if (Convert.ToInt32(m_LevelIndex) >= Convert.ToInt32(lastname) - 1)
+        if (m_LevelIndex >= asset.Length - 1)
         {
             if (m_Path == "Classic")
             {

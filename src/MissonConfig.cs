@@ -77,7 +77,7 @@ public class MissonConfig : MonoBehaviour
                             IsMission = false,
                             Character = item.Character,
                             Message = item.Character.ToString() + " Ball Unlock",
-                            CharacterIndex =(int) item.Index                          
+                            CharacterIndex = item.Index
                         });
                     }
                 }
@@ -102,10 +102,10 @@ public class MissonConfig : MonoBehaviour
         if(values.Count()>0)
         {
             if (IsMissionComplete(
-                    values.ToList().First().Sec,
-                    values.ToList().First().BallDestroy,
-                    values.ToList().First().GameOver,
-                    values.ToList().First().Character,values.ToList().First().IsUnlockAll)
+                    values.First().Sec,
+                    values.First().BallDestroy,
+                    values.First().GameOver,
+                    values.First().Character,values.First().IsUnlockAll)
                 )
             {
                 DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KActiveMission, (misIndex + 1).ToString());
@@ -135,7 +135,7 @@ public class MissonConfig : MonoBehaviour
         List<MissionInfo> values = missionInfo.Where(a => a.Index == misIndex).ToList();
         if (values.Count() > 0)
         {
-            return values.ToList().First().MissionDetail;
+            return values.First().MissionDetail;
         }
         else
             return string.Empty;
@@ -155,14 +155,14 @@ public class MissonConfig : MonoBehaviour
         if (_character != Character.None)
         {
             List<MissonConfig.Character> Characters = ((MissonConfig.Character[])
-               Enum.GetValues(typeof(MissonConfig.Character))).Cast<MissonConfig.Character>().ToList();
+               Enum.GetValues(typeof(MissonConfig.Character))).ToList();
 
             return false;
         }
         if (isunlockall)
         {
             List<MissonConfig.Character> Characters = ((MissonConfig.Character[])
-               Enum.GetValues(typeof(MissonConfig.Character))).Cast<MissonConfig.Character>().ToList();
+               Enum.GetValues(typeof(MissonConfig.Character))).ToList();
             for (int i = 2; i < Characters.Count; i++)
             {
                 string value = DatabaseScript.GetDataWithoutKey(Characters[i].ToString());
