@@ -31,15 +31,14 @@ public class SpawnGenerator : MonoBehaviour
         spawnController.particleSystem3.gameObject.GetComponent<ParticleSystemRenderer>().material.SetColor("_TintColor", spawnController.GetComponent<SpriteRenderer>().color);
         spawnController.particleSystem3.startColor = spawnController.GetComponent<SpriteRenderer>().color;
         // Float Range includes both ends, so the speed is 2.5 to 7 units per second.
-        float spawnSpeed = Random.Range(2.5f, 7);
-        spawnController.SpawnSpeed = spawnSpeed;
+        spawnController.SpawnSpeed = Random.Range(2.5f, 7);
         // Integer Range excludes the max, giving 0 to Length-1. spawnPOS must not be empty.
         int randNumber = Random.Range(0, spawnPOS.Length);
         spawnController.LeftPos = spawnPOS[randNumber].LeftTransform;
         spawnController.RightPos = spawnPOS[randNumber].RightTransform;
         // Gives 0 or 1, so each side is chosen first half the time.
         randNumber = Random.Range(0, 2);
-        spawnController.IsLeftAnim = randNumber == 1 ? true : false;
+        spawnController.IsLeftAnim = randNumber == 1;
         // Activated last, so an inactive prefab starts moving only with its speed and points
         // already set.
         gm.SetActive(true);
