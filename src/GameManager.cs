@@ -9,7 +9,7 @@ public class GameManager : MonoBehaviour
     /// <summary>
     /// Starts with an empty handler so invoking it never throws when nothing has subscribed.
     /// </summary>
-    public static event Action<global::GameState, global::GameState> GameStateChanged = (newState, oldState) => { };
+    public static event Action<GameState, GameState> GameStateChanged = (newState, oldState) => { };
 
     public bool m_isShare;
     public bool m_isRate;
@@ -25,9 +25,9 @@ public class GameManager : MonoBehaviour
 
     public int FrameRate = 60;
 
-    private global::GameState _gameState = global::GameState.Playing;
+    private GameState _gameState = GameState.Playing;
 
-    public global::GameState GameState
+    public GameState GameState
     {
         get
         {
@@ -39,7 +39,7 @@ public class GameManager : MonoBehaviour
             // event.
             if (value != _gameState)
             {
-                global::GameState oldState = _gameState;
+                GameState oldState = _gameState;
                 _gameState = value;
                 GameStateChanged(_gameState, oldState);
             }
@@ -56,12 +56,12 @@ public class GameManager : MonoBehaviour
         Application.targetFrameRate = FrameRate;
         // The field starts as Playing, so the first event listeners get is Prepare with Playing as
         // the old state.
-        GameState = global::GameState.Prepare;
+        GameState = GameState.Prepare;
     }
 
     public void GameOver()
     {
-        GameState = global::GameState.GameOver;
+        GameState = GameState.GameOver;
 
         foreach (Transform ball in BallManager.Instance.BallBasement.transform)
         {
@@ -90,25 +90,25 @@ public class GameManager : MonoBehaviour
 
     public void Revive()
     {
-        GameState = global::GameState.Revive;
+        GameState = GameState.Revive;
         AlneZo.SoundManager.Instance.SetMixer(true);
     }
 
     public void Playing()
     {
-        GameState = global::GameState.Playing;
+        GameState = GameState.Playing;
         AlneZo.SoundManager.Instance.SetMixer(false);
     }
 
     public void Prepare()
     {
-        GameState = global::GameState.Prepare;
+        GameState = GameState.Prepare;
         AlneZo.SoundManager.Instance.SetMixer(false);
     }
 
     public void Pause()
     {
-        GameState = global::GameState.Paused;
+        GameState = GameState.Paused;
         AlneZo.SoundManager.Instance.SetMixer(true);
     }
 }
