@@ -64,15 +64,15 @@ public class GoRoundBallController : MonoBehaviour
     {
         if (hit.gameObject.tag == "Obstacle")
         {
-            Vector3 particleMovement = new Vector3(hit.gameObject.transform.position.x, transform.position.y, 0);
+            Vector3 pos = new Vector3(hit.gameObject.transform.position.x, transform.position.y, 0);
 
             if (hit.gameObject.GetComponent<Image>().color == Color.black)
             {
                 SoundManager.Instance.PlaySound(SoundManager.Instance.PlayerTap, true, 1f);
-                GameObject ball = Instantiate(PlayingScirpt.Instance.TargetPartical, particleMovement, Quaternion.identity);
-                ball.transform.parent = GameManager.Instance.effect.transform;
-                ball.transform.GetChild(0).GetComponent<ParticleSystem>().startColor = gameObject.GetComponent<SpriteRenderer>().color;
-                ball.transform.GetChild(1).GetComponent<ParticleSystem>().startColor = gameObject.GetComponent<SpriteRenderer>().color;
+                GameObject effect = Instantiate(PlayingScirpt.Instance.TargetPartical, pos, Quaternion.identity);
+                effect.transform.parent = GameManager.Instance.effect.transform;
+                effect.transform.GetChild(0).GetComponent<ParticleSystem>().startColor = gameObject.GetComponent<SpriteRenderer>().color;
+                effect.transform.GetChild(1).GetComponent<ParticleSystem>().startColor = gameObject.GetComponent<SpriteRenderer>().color;
 
                 Destroy(hit.transform.parent.gameObject);
 
@@ -93,7 +93,7 @@ public class GoRoundBallController : MonoBehaviour
 
                 SoundManager.Instance.PlaySound(SoundManager.Instance.Gameover, true, 1f);
 
-                GameObject explosion = Instantiate(PlayingScirpt.Instance.GameoverParical, particleMovement, Quaternion.identity);
+                GameObject explosion = Instantiate(PlayingScirpt.Instance.GameoverParical, pos, Quaternion.identity);
                 explosion.transform.parent = GameManager.Instance.effect.transform;
                 explosion.GetComponent<ParticleSystem>().startColor = hit.gameObject.GetComponent<Image>().color;
                 explosion.transform.GetChild(0).GetComponent<ParticleSystem>().startColor = hit.gameObject.GetComponent<Image>().color;
@@ -104,17 +104,17 @@ public class GoRoundBallController : MonoBehaviour
 
         if (hit.gameObject.tag == "Wall")
         {
-            Vector3 particleMovement = new Vector3(hit.gameObject.transform.position.x, transform.position.y, 0);
+            Vector3 pos = new Vector3(hit.gameObject.transform.position.x, transform.position.y, 0);
 
             if (hit.gameObject.GetComponent<Image>().color == gameObject.GetComponent<SpriteRenderer>().color)
             {
                 SoundManager.Instance.PlaySound(SoundManager.Instance.lvlComplete, true, 1f);
                 hit.gameObject.GetComponent<Animator>().Play("BallScaleAnim");
-                GameObject ball = Instantiate(PlayingScirpt.Instance.LevelComPartical, particleMovement, Quaternion.identity);
-                ball.transform.parent = GameManager.Instance.effect.transform;
+                GameObject effect = Instantiate(PlayingScirpt.Instance.LevelComPartical, pos, Quaternion.identity);
+                effect.transform.parent = GameManager.Instance.effect.transform;
 
-                ball.transform.GetChild(0).GetComponent<ParticleSystem>().startColor = gameObject.GetComponent<SpriteRenderer>().color;
-                ball.transform.GetChild(1).GetComponent<ParticleSystem>().startColor = GameManager.Instance.GoRoundThemeclr;
+                effect.transform.GetChild(0).GetComponent<ParticleSystem>().startColor = gameObject.GetComponent<SpriteRenderer>().color;
+                effect.transform.GetChild(1).GetComponent<ParticleSystem>().startColor = GameManager.Instance.GoRoundThemeclr;
 
                 Destroy(transform.parent.gameObject);
 

@@ -33,10 +33,10 @@ public class TerminationBallController : MonoBehaviour {
             if (hit.gameObject.GetComponent<UnityEngine.UI.Image>().color == Color.black)
             {
                 SoundManager.Instance.PlaySound(SoundManager.Instance.PlayerTap, true);
-                GameObject target = Instantiate(PlayingScirpt.Instance.TargetPartical, point, Quaternion.identity);
-                target.transform.parent = GameManager.Instance.effect.transform;
-                target.transform.GetChild(0).GetComponent<ParticleSystem>().startColor = gameObject.GetComponent<SpriteRenderer>().color;
-                target.transform.GetChild(1).GetComponent<ParticleSystem>().startColor = gameObject.GetComponent<SpriteRenderer>().color;
+                GameObject effect = Instantiate(PlayingScirpt.Instance.TargetPartical, point, Quaternion.identity);
+                effect.transform.parent = GameManager.Instance.effect.transform;
+                effect.transform.GetChild(0).GetComponent<ParticleSystem>().startColor = gameObject.GetComponent<SpriteRenderer>().color;
+                effect.transform.GetChild(1).GetComponent<ParticleSystem>().startColor = gameObject.GetComponent<SpriteRenderer>().color;
                 Destroy(this.gameObject);
                 Destroy(hit.transform.parent.gameObject);
                 LevelManager.Instance.ColorCount--;
@@ -73,11 +73,11 @@ public class TerminationBallController : MonoBehaviour {
                 PlayingScirpt.Instance.Tap = false;
                 GameManager.Instance.GameOver();
                 SoundManager.Instance.PlaySound(SoundManager.Instance.Gameover, true);
-                GameObject target = Instantiate(PlayingScirpt.Instance.GameoverParical, point, Quaternion.identity);
-                target.transform.parent = GameManager.Instance.effect.transform;
-                target.GetComponent<ParticleSystem>().startColor = hit.gameObject.GetComponent<UnityEngine.UI.Image>().color;
-                target.transform.GetChild(0).GetComponent<ParticleSystem>().startColor = hit.gameObject.GetComponent<UnityEngine.UI.Image>().color;
-                target.transform.GetChild(1).GetComponent<ParticleSystem>().startColor = hit.gameObject.GetComponent<UnityEngine.UI.Image>().color;
+                GameObject effect = Instantiate(PlayingScirpt.Instance.GameoverParical, point, Quaternion.identity);
+                effect.transform.parent = GameManager.Instance.effect.transform;
+                effect.GetComponent<ParticleSystem>().startColor = hit.gameObject.GetComponent<UnityEngine.UI.Image>().color;
+                effect.transform.GetChild(0).GetComponent<ParticleSystem>().startColor = hit.gameObject.GetComponent<UnityEngine.UI.Image>().color;
+                effect.transform.GetChild(1).GetComponent<ParticleSystem>().startColor = hit.gameObject.GetComponent<UnityEngine.UI.Image>().color;
             }
         }
 
@@ -88,10 +88,10 @@ public class TerminationBallController : MonoBehaviour {
             {
                 SoundManager.Instance.PlaySound(SoundManager.Instance.lvlComplete, true);
                 hit.gameObject.GetComponent<Animator>().Play("BallScaleAnim");
-                GameObject target = Instantiate(PlayingScirpt.Instance.LevelComPartical, point, Quaternion.identity);
-                target.transform.parent = GameManager.Instance.effect.transform;
-                target.transform.GetChild(0).GetComponent<ParticleSystem>().startColor = gameObject.GetComponent<SpriteRenderer>().color;
-                target.transform.GetChild(1).GetComponent<ParticleSystem>().startColor = GameManager.Instance.TerminationThemeclr;
+                GameObject effect = Instantiate(PlayingScirpt.Instance.LevelComPartical, point, Quaternion.identity);
+                effect.transform.parent = GameManager.Instance.effect.transform;
+                effect.transform.GetChild(0).GetComponent<ParticleSystem>().startColor = gameObject.GetComponent<SpriteRenderer>().color;
+                effect.transform.GetChild(1).GetComponent<ParticleSystem>().startColor = GameManager.Instance.TerminationThemeclr;
                 Destroy(this.gameObject);
                 if (BallManager.Instance.IsCollide == true)
                 {
