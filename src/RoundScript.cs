@@ -44,17 +44,17 @@ public class RoundScript : MonoBehaviour
     {
         
         yield return new WaitForSeconds(0.01f);
-        Vector3 oldScal = gm.transform.localScale;
+        Vector3 fullScale = gm.transform.localScale;
         gm.transform.localScale = Vector3.zero;
         gm.SetActive(true);
-        float oldScale = 0;
-        while (gm.transform.localScale.x <= oldScal.x)
+        float scale = 0;
+        while (gm.transform.localScale.x <= fullScale.x)
         {
-            oldScale += 0.05f;
-            gm.transform.localScale = new Vector3(oldScale, oldScale * oldScal.y, 1);
+            scale += 0.05f;
+            gm.transform.localScale = new Vector3(scale, scale * fullScale.y, 1);
             yield return new WaitForSeconds(0.001f);
         }
-        gm.transform.localScale = oldScal;
+        gm.transform.localScale = fullScale;
        
     }
 }
