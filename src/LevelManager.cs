@@ -73,7 +73,7 @@ public class LevelManager : MonoBehaviour
 
         UnityEngine.Object[] asset = Resources.LoadAll("Admin/" + m_Path, typeof(TextAsset));
 
-        string itemBgData = string.Empty;
+        string levelJson = string.Empty;
 
         if (asset.Length <= m_LevelIndex)
         {
@@ -91,12 +91,12 @@ public class LevelManager : MonoBehaviour
                 if (a == m_LevelIndex)
                 {
                     TextAsset txt = (TextAsset)asset[a];
-                    itemBgData = txt.text;
+                    levelJson = txt.text;
                     break;
                 }
             }
             textAnim.SetActive(false);
-            RootObject DesiObject = JsonUtility.FromJson<RootObject>(itemBgData);
+            RootObject levelData = JsonUtility.FromJson<RootObject>(levelJson);
             PlayingScirpt.Instance.Level.transform.GetChild(0).GetComponent<UnityEngine.UI.Text>().text = path;
             if (m_Path == "Classic")
             {
@@ -113,15 +113,15 @@ public class LevelManager : MonoBehaviour
                 {
                    ((Transform)item).GetComponent<UnityEngine.UI.Text>().color = GameManager.Instance.ClassicThemeclr;
                 }
-                for (int a = 0; a < DesiObject.Admin.Length; a++)
+                for (int a = 0; a < levelData.Admin.Length; a++)
                 {
-                    ballcolor = DesiObject.Admin[a].Level.Ball.Color.Split(',');
+                    ballcolor = levelData.Admin[a].Level.Ball.Color.Split(',');
                    
                     Ball = Instantiate(BallPrefeb, ElementBasement.transform);
                     Ball.name = "Ball";
                     Ball.GetComponent<UnityEngine.UI.Image>().color = BallManager.Instance.ClassicBall.GetComponent<SpriteRenderer>().color;
                    
-                    foreach (var Item in DesiObject.Admin[a].Level.Elements)
+                    foreach (var Item in levelData.Admin[a].Level.Elements)
                     {
                       
                         GameObject main_element = Instantiate(mainPrefab, ElementBasement.transform);
@@ -135,21 +135,21 @@ public class LevelManager : MonoBehaviour
 
                             GameObject new_element = Instantiate(Elements, main_element.transform);
                             new_element.name = "Element";
-                            GameObject UII_element = new_element.transform.GetChild(0).transform.gameObject;
+                            GameObject ui_element = new_element.transform.GetChild(0).transform.gameObject;
 
-                            UII_element.transform.localScale = new Vector3(float.Parse(scale[0], CultureInfo.InvariantCulture), float.Parse(scale[1], CultureInfo.InvariantCulture), float.Parse(scale[2], CultureInfo.InvariantCulture));
-                            UII_element.GetComponent<RectTransform>().localEulerAngles = new Vector3(UII_element.transform.eulerAngles.x, UII_element.transform.eulerAngles.y, float.Parse(Item.ArcScript[j].Rotation, CultureInfo.InvariantCulture));
+                            ui_element.transform.localScale = new Vector3(float.Parse(scale[0], CultureInfo.InvariantCulture), float.Parse(scale[1], CultureInfo.InvariantCulture), float.Parse(scale[2], CultureInfo.InvariantCulture));
+                            ui_element.GetComponent<RectTransform>().localEulerAngles = new Vector3(ui_element.transform.eulerAngles.x, ui_element.transform.eulerAngles.y, float.Parse(Item.ArcScript[j].Rotation, CultureInfo.InvariantCulture));
 
-                            UII_element.GetComponent<ArcCollider2D>().radius = float.Parse(Item.ArcScript[j].Radius, CultureInfo.InvariantCulture);
-                            UII_element.GetComponent<ArcCollider2D>().totalAngle = float.Parse(Item.ArcScript[j].TotleAngle, CultureInfo.InvariantCulture);
-                            UII_element.GetComponent<ArcCollider2D>().offsetRotation = Convert.ToInt32(Item.ArcScript[j].offsetRotation);
-                            UII_element.GetComponent<Image>().fillAmount = float.Parse(Item.ArcScript[j].FillAmount, CultureInfo.InvariantCulture);
-                            UII_element.GetComponent<Image>().color = new Color(float.Parse(color[0], CultureInfo.InvariantCulture), float.Parse(color[1], CultureInfo.InvariantCulture), float.Parse(color[2], CultureInfo.InvariantCulture), float.Parse(color[3], CultureInfo.InvariantCulture));
-                            if (UII_element.GetComponent<Image>().color != Color.black)
+                            ui_element.GetComponent<ArcCollider2D>().radius = float.Parse(Item.ArcScript[j].Radius, CultureInfo.InvariantCulture);
+                            ui_element.GetComponent<ArcCollider2D>().totalAngle = float.Parse(Item.ArcScript[j].TotleAngle, CultureInfo.InvariantCulture);
+                            ui_element.GetComponent<ArcCollider2D>().offsetRotation = Convert.ToInt32(Item.ArcScript[j].offsetRotation);
+                            ui_element.GetComponent<Image>().fillAmount = float.Parse(Item.ArcScript[j].FillAmount, CultureInfo.InvariantCulture);
+                            ui_element.GetComponent<Image>().color = new Color(float.Parse(color[0], CultureInfo.InvariantCulture), float.Parse(color[1], CultureInfo.InvariantCulture), float.Parse(color[2], CultureInfo.InvariantCulture), float.Parse(color[3], CultureInfo.InvariantCulture));
+                            if (ui_element.GetComponent<Image>().color != Color.black)
                             {
-                                UII_element.GetComponent<Image>().color = GameManager.Instance.ClassicThemeclr;
+                                ui_element.GetComponent<Image>().color = GameManager.Instance.ClassicThemeclr;
                             }
-                            ArcCollider(UII_element);
+                            ArcCollider(ui_element);
                             GameManager.Instance.BallCounter++;
              
                         }
@@ -179,9 +179,9 @@ public class LevelManager : MonoBehaviour
                 {
                     ((Transform)item).GetComponent<UnityEngine.UI.Text>().color = GameManager.Instance.TerminationThemeclr;
                 }
-                for (int a = 0; a < DesiObject.Admin.Length; a++)
+                for (int a = 0; a < levelData.Admin.Length; a++)
                 {
-                    foreach (var Item in DesiObject.Admin[a].Level.Elements)
+                    foreach (var Item in levelData.Admin[a].Level.Elements)
                     {
                         GameObject main_element = Instantiate(mainPrefab, ElementBasement.transform);
                         main_element.name = "LevelEditor";
@@ -221,21 +221,21 @@ public class LevelManager : MonoBehaviour
 
                             GameObject new_element = Instantiate(Elements, main_element.transform);
                             new_element.name = "Element";
-                            GameObject UII_element = new_element.transform.GetChild(0).transform.gameObject;
+                            GameObject ui_element = new_element.transform.GetChild(0).transform.gameObject;
 
-                            UII_element.transform.localScale = new Vector3(float.Parse(scale[0], CultureInfo.InvariantCulture), float.Parse(scale[1], CultureInfo.InvariantCulture), float.Parse(scale[2], CultureInfo.InvariantCulture));
-                            UII_element.GetComponent<RectTransform>().localEulerAngles = new Vector3(UII_element.transform.eulerAngles.x, UII_element.transform.eulerAngles.y, float.Parse(Item.ArcScript[j].Rotation, CultureInfo.InvariantCulture));
+                            ui_element.transform.localScale = new Vector3(float.Parse(scale[0], CultureInfo.InvariantCulture), float.Parse(scale[1], CultureInfo.InvariantCulture), float.Parse(scale[2], CultureInfo.InvariantCulture));
+                            ui_element.GetComponent<RectTransform>().localEulerAngles = new Vector3(ui_element.transform.eulerAngles.x, ui_element.transform.eulerAngles.y, float.Parse(Item.ArcScript[j].Rotation, CultureInfo.InvariantCulture));
 
-                            UII_element.GetComponent<ArcCollider2D>().radius = float.Parse(Item.ArcScript[j].Radius, CultureInfo.InvariantCulture);
-                            UII_element.GetComponent<ArcCollider2D>().totalAngle = float.Parse(Item.ArcScript[j].TotleAngle, CultureInfo.InvariantCulture);
-                            UII_element.GetComponent<ArcCollider2D>().offsetRotation = Convert.ToInt32(Item.ArcScript[j].offsetRotation);
-                            UII_element.GetComponent<Image>().fillAmount = float.Parse(Item.ArcScript[j].FillAmount, CultureInfo.InvariantCulture);
-                            UII_element.GetComponent<Image>().color = new Color(float.Parse(color[0], CultureInfo.InvariantCulture), float.Parse(color[1], CultureInfo.InvariantCulture), float.Parse(color[2], CultureInfo.InvariantCulture), float.Parse(color[3], CultureInfo.InvariantCulture));
-                            if (UII_element.GetComponent<Image>().color != Color.black)
+                            ui_element.GetComponent<ArcCollider2D>().radius = float.Parse(Item.ArcScript[j].Radius, CultureInfo.InvariantCulture);
+                            ui_element.GetComponent<ArcCollider2D>().totalAngle = float.Parse(Item.ArcScript[j].TotleAngle, CultureInfo.InvariantCulture);
+                            ui_element.GetComponent<ArcCollider2D>().offsetRotation = Convert.ToInt32(Item.ArcScript[j].offsetRotation);
+                            ui_element.GetComponent<Image>().fillAmount = float.Parse(Item.ArcScript[j].FillAmount, CultureInfo.InvariantCulture);
+                            ui_element.GetComponent<Image>().color = new Color(float.Parse(color[0], CultureInfo.InvariantCulture), float.Parse(color[1], CultureInfo.InvariantCulture), float.Parse(color[2], CultureInfo.InvariantCulture), float.Parse(color[3], CultureInfo.InvariantCulture));
+                            if (ui_element.GetComponent<Image>().color != Color.black)
                             {
-                                UII_element.GetComponent<Image>().color = GameManager.Instance.TerminationThemeclr;
+                                ui_element.GetComponent<Image>().color = GameManager.Instance.TerminationThemeclr;
                             }
-                            ArcCollider(UII_element);
+                            ArcCollider(ui_element);
                           
                             GameManager.Instance.BallCounter++;
                            
@@ -276,22 +276,22 @@ public class LevelManager : MonoBehaviour
                 {
                     ((Transform)item).GetComponent<UnityEngine.UI.Text>().color = GameManager.Instance.ExpansionThemeclr;
                 }
-                for (int a = 0; a < DesiObject.Admin.Length; a++)
+                for (int a = 0; a < levelData.Admin.Length; a++)
                 {
-                    ballcolor = DesiObject.Admin[a].Level.Ball.Color.Split(',');
+                    ballcolor = levelData.Admin[a].Level.Ball.Color.Split(',');
 
                     Ball = Instantiate(BallPrefeb, ElementBasement.transform);
                    
                     Ball.name = "Ball";
-                    Ball.tag = DesiObject.Admin[a].Level.Ball.Tag.ToString();
-                    string[] scale1 = DesiObject.Admin[a].Level.Ball.Scale.Split(',');
+                    Ball.tag = levelData.Admin[a].Level.Ball.Tag.ToString();
+                    string[] scale1 = levelData.Admin[a].Level.Ball.Scale.Split(',');
                     Ball.transform.localScale = new Vector3(float.Parse(scale1[0], CultureInfo.InvariantCulture), float.Parse(scale1[1], CultureInfo.InvariantCulture), float.Parse(scale1[2], CultureInfo.InvariantCulture));
 
                    
                     Ball.GetComponent<UnityEngine.UI.Image>().color = BallManager.Instance.ExpansionBall.GetComponent<SpriteRenderer>().color;
 
 
-                    foreach (var Item in DesiObject.Admin[a].Level.Elements)
+                    foreach (var Item in levelData.Admin[a].Level.Elements)
                     {
 
                         GameObject main_element = Instantiate(mainPrefab, ElementBasement.transform);
@@ -305,21 +305,21 @@ public class LevelManager : MonoBehaviour
 
                             GameObject new_element = Instantiate(Elements, main_element.transform);
                             new_element.name = "Element";
-                            GameObject UII_element = new_element.transform.GetChild(0).transform.gameObject;
+                            GameObject ui_element = new_element.transform.GetChild(0).transform.gameObject;
 
-                            UII_element.transform.localScale = new Vector3(float.Parse(scale[0], CultureInfo.InvariantCulture), float.Parse(scale[1], CultureInfo.InvariantCulture), float.Parse(scale[2], CultureInfo.InvariantCulture));
-                            UII_element.GetComponent<RectTransform>().localEulerAngles = new Vector3(UII_element.transform.eulerAngles.x, UII_element.transform.eulerAngles.y, float.Parse(Item.ArcScript[j].Rotation, CultureInfo.InvariantCulture));
+                            ui_element.transform.localScale = new Vector3(float.Parse(scale[0], CultureInfo.InvariantCulture), float.Parse(scale[1], CultureInfo.InvariantCulture), float.Parse(scale[2], CultureInfo.InvariantCulture));
+                            ui_element.GetComponent<RectTransform>().localEulerAngles = new Vector3(ui_element.transform.eulerAngles.x, ui_element.transform.eulerAngles.y, float.Parse(Item.ArcScript[j].Rotation, CultureInfo.InvariantCulture));
 
-                            UII_element.GetComponent<ArcCollider2D>().radius = float.Parse(Item.ArcScript[j].Radius, CultureInfo.InvariantCulture);
-                            UII_element.GetComponent<ArcCollider2D>().totalAngle = float.Parse(Item.ArcScript[j].TotleAngle, CultureInfo.InvariantCulture);
-                            UII_element.GetComponent<ArcCollider2D>().offsetRotation = Convert.ToInt32(Item.ArcScript[j].offsetRotation);
-                            UII_element.GetComponent<Image>().fillAmount = float.Parse(Item.ArcScript[j].FillAmount, CultureInfo.InvariantCulture);
-                            UII_element.GetComponent<Image>().color = new Color(float.Parse(color[0], CultureInfo.InvariantCulture), float.Parse(color[1], CultureInfo.InvariantCulture), float.Parse(color[2], CultureInfo.InvariantCulture), float.Parse(color[3], CultureInfo.InvariantCulture));
-                            if (UII_element.GetComponent<Image>().color != Color.black)
+                            ui_element.GetComponent<ArcCollider2D>().radius = float.Parse(Item.ArcScript[j].Radius, CultureInfo.InvariantCulture);
+                            ui_element.GetComponent<ArcCollider2D>().totalAngle = float.Parse(Item.ArcScript[j].TotleAngle, CultureInfo.InvariantCulture);
+                            ui_element.GetComponent<ArcCollider2D>().offsetRotation = Convert.ToInt32(Item.ArcScript[j].offsetRotation);
+                            ui_element.GetComponent<Image>().fillAmount = float.Parse(Item.ArcScript[j].FillAmount, CultureInfo.InvariantCulture);
+                            ui_element.GetComponent<Image>().color = new Color(float.Parse(color[0], CultureInfo.InvariantCulture), float.Parse(color[1], CultureInfo.InvariantCulture), float.Parse(color[2], CultureInfo.InvariantCulture), float.Parse(color[3], CultureInfo.InvariantCulture));
+                            if (ui_element.GetComponent<Image>().color != Color.black)
                             {
-                                UII_element.GetComponent<Image>().color = GameManager.Instance.ExpansionThemeclr;
+                                ui_element.GetComponent<Image>().color = GameManager.Instance.ExpansionThemeclr;
                             }
-                            ArcCollider(UII_element);
+                            ArcCollider(ui_element);
                             GameManager.Instance.BallCounter++;
                          
                         }
@@ -357,15 +357,15 @@ public class LevelManager : MonoBehaviour
                 {
                     ((Transform)item).GetComponent<UnityEngine.UI.Text>().color = GameManager.Instance.GoRoundThemeclr;
                 }
-                for (int a = 0; a < DesiObject.Admin.Length; a++)
+                for (int a = 0; a < levelData.Admin.Length; a++)
                 {
-                    ballcolor = DesiObject.Admin[a].Level.Ball.Color.Split(',');
+                    ballcolor = levelData.Admin[a].Level.Ball.Color.Split(',');
 
                     Ball = Instantiate(BallPrefeb, ElementBasementMode4.transform);
                     Ball.name = "Ball";
                     Ball.GetComponent<UnityEngine.UI.Image>().color = BallManager.Instance.GoRoundBall.transform.GetChild(0).GetComponent<SpriteRenderer>().color;
 
-                    foreach (var Item in DesiObject.Admin[a].Level.Elements)
+                    foreach (var Item in levelData.Admin[a].Level.Elements)
                     {
 
                         mainObject = Instantiate(mainPrefab, ElementBasementMode4.transform);
@@ -379,21 +379,21 @@ public class LevelManager : MonoBehaviour
 
                             GameObject new_element = Instantiate(Elements, mainObject.transform);
                             new_element.name = "Element";
-                            GameObject UII_element = new_element.transform.GetChild(0).transform.gameObject;
+                            GameObject ui_element = new_element.transform.GetChild(0).transform.gameObject;
 
-                            UII_element.transform.localScale = new Vector3(float.Parse(scale[0], CultureInfo.InvariantCulture), float.Parse(scale[1], CultureInfo.InvariantCulture), float.Parse(scale[2], CultureInfo.InvariantCulture));
-                            UII_element.GetComponent<RectTransform>().localEulerAngles = new Vector3(UII_element.transform.eulerAngles.x, UII_element.transform.eulerAngles.y, float.Parse(Item.ArcScript[j].Rotation, CultureInfo.InvariantCulture));
+                            ui_element.transform.localScale = new Vector3(float.Parse(scale[0], CultureInfo.InvariantCulture), float.Parse(scale[1], CultureInfo.InvariantCulture), float.Parse(scale[2], CultureInfo.InvariantCulture));
+                            ui_element.GetComponent<RectTransform>().localEulerAngles = new Vector3(ui_element.transform.eulerAngles.x, ui_element.transform.eulerAngles.y, float.Parse(Item.ArcScript[j].Rotation, CultureInfo.InvariantCulture));
 
-                            UII_element.GetComponent<ArcCollider2D>().radius = float.Parse(Item.ArcScript[j].Radius, CultureInfo.InvariantCulture);
-                            UII_element.GetComponent<ArcCollider2D>().totalAngle = float.Parse(Item.ArcScript[j].TotleAngle, CultureInfo.InvariantCulture);
-                            UII_element.GetComponent<ArcCollider2D>().offsetRotation = Convert.ToInt32(Item.ArcScript[j].offsetRotation);
-                            UII_element.GetComponent<Image>().fillAmount = float.Parse(Item.ArcScript[j].FillAmount, CultureInfo.InvariantCulture);
-                            UII_element.GetComponent<Image>().color = new Color(float.Parse(color[0], CultureInfo.InvariantCulture), float.Parse(color[1], CultureInfo.InvariantCulture), float.Parse(color[2], CultureInfo.InvariantCulture), float.Parse(color[3], CultureInfo.InvariantCulture));
-                            if (UII_element.GetComponent<Image>().color != Color.black)
+                            ui_element.GetComponent<ArcCollider2D>().radius = float.Parse(Item.ArcScript[j].Radius, CultureInfo.InvariantCulture);
+                            ui_element.GetComponent<ArcCollider2D>().totalAngle = float.Parse(Item.ArcScript[j].TotleAngle, CultureInfo.InvariantCulture);
+                            ui_element.GetComponent<ArcCollider2D>().offsetRotation = Convert.ToInt32(Item.ArcScript[j].offsetRotation);
+                            ui_element.GetComponent<Image>().fillAmount = float.Parse(Item.ArcScript[j].FillAmount, CultureInfo.InvariantCulture);
+                            ui_element.GetComponent<Image>().color = new Color(float.Parse(color[0], CultureInfo.InvariantCulture), float.Parse(color[1], CultureInfo.InvariantCulture), float.Parse(color[2], CultureInfo.InvariantCulture), float.Parse(color[3], CultureInfo.InvariantCulture));
+                            if (ui_element.GetComponent<Image>().color != Color.black)
                             {
-                                UII_element.GetComponent<Image>().color = GameManager.Instance.GoRoundThemeclr;
+                                ui_element.GetComponent<Image>().color = GameManager.Instance.GoRoundThemeclr;
                             }
-                            ArcCollider(UII_element);
+                            ArcCollider(ui_element);
                             GameManager.Instance.BallCounter++;
                             
 
