@@ -59,9 +59,9 @@ public class MissonConfig : MonoBehaviour
 
     public void CheckCharacterUnlock()
     {
-        float scr = ScoreManager.Instance.ClassicScore;
+        float score = ScoreManager.Instance.ClassicScore;
 
-        List<CharacterInfo> values = charInfo.Where(a => a.Score <= scr).ToList();
+        List<CharacterInfo> values = charInfo.Where(a => a.Score <= score).ToList();
         if (values.Count() > 0)
         {
             foreach (CharacterInfo item in values)
