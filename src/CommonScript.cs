@@ -245,16 +245,16 @@ public class CommonScript : MonoBehaviour {
             AppInstalledTime = DateTime.Now.Ticks + string.Empty;
             DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KAppInstalledTime, AppInstalledTime);
         }
-        DateTime d = new DateTime(Convert.ToInt64(AppInstalledTime));
+        DateTime installedTime = new DateTime(Convert.ToInt64(AppInstalledTime));
 
-        string isDataLoad = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KInterSkipLoadSec);
-        if(isDataLoad == string.Empty)
+        string skipLoadSec = DatabaseScript.GetData(PhoenixDatabaseKey.DatabaseKey.KInterSkipLoadSec);
+        if(skipLoadSec == string.Empty)
         {
-            isDataLoad = 604800 + string.Empty;
-            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KInterSkipLoadSec, isDataLoad);
+            skipLoadSec = PlayerManagment.InterSkipLoadSec;
+            DatabaseScript.SetData(PhoenixDatabaseKey.DatabaseKey.KInterSkipLoadSec, skipLoadSec);
         }
 
-        if(DateTime.Now.Subtract(d).TotalSeconds >= Convert.ToDouble(isDataLoad))
+        if(DateTime.Now.Subtract(installedTime).TotalSeconds >= Convert.ToDouble(skipLoadSec))
         {
             return true;
         }
