@@ -3,7 +3,7 @@ using AlneZo;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 8: start, play, stage pick, the four modes, score.</summary>
+/// <summary>Start, play, stage pick, the four modes, score.</summary>
 public class PlayTests : SceneTest
 {
     [Fact]

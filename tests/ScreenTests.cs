@@ -4,7 +4,7 @@ using AlneZo;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 9 to 22: the screens around play, popups, updates, missions, services, scene parts.</summary>
+/// <summary>The screens around play, popups, updates, missions, services, scene parts.</summary>
 public class ScreenTests : SceneTest
 {
     void PlayClassicToGameOver()
